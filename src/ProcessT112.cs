@@ -103,10 +103,11 @@ namespace ServicesMasterCardTool
                     }
 
                     string timestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    // Path.PathSeparator is ';' on Windows, not a directory separator, so the next
-                    // line strips it and the file name is joined straight onto the base directory.
+                    // Path.PathSeparator (';' on Windows, ':' elsewhere) is not a directory
+                    // separator, so the next line strips it and the file name is joined straight
+                    // onto the base directory.
                     string pathFile = System.AppDomain.CurrentDomain.BaseDirectory.Trim() + Path.PathSeparator + "T112" + timestamp + ".xls";
-                    pathFile = pathFile.Replace(";", "");
+                    pathFile = pathFile.Replace(Path.PathSeparator.ToString(), "");
                     Library.writeErrorLog("ExportToExcel: pathFile " + pathFile);
                     // xlWorkbookNormal writes the legacy .xls format to match the extension; the
                     // second-resolution timestamp keeps runs in different seconds from colliding.
