@@ -6,8 +6,7 @@ namespace ServicesMasterCardTool
     class HeaderExcel
     {
         /// <summary>
-        /// Static and appended to on every call, so a second call in the same process returns every
-        /// header twice and the sheet gets a duplicated header row.
+        /// Static, so getListHeader clears it before filling it; every call returns each header once.
         /// </summary>
         static List<String> listHeader = new List<string>();
 
@@ -17,6 +16,7 @@ namespace ServicesMasterCardTool
         /// </summary>
         public static List<String> getListHeader()
         {
+            listHeader.Clear();
             listHeader.Add("FileName");
             listHeader.Add("PAN");
             listHeader.Add("Processing Code");

@@ -62,6 +62,10 @@ namespace ServicesMasterCardTool
         /// </summary>
         public void ExportToExcel(List<classMessage> listMessages)
         {
+            object missValue = System.Reflection.Missing.Value;
+            Microsoft.Office.Interop.Excel.Application excelApp = null;
+            Microsoft.Office.Interop.Excel.Workbook wb = null;
+            Microsoft.Office.Interop.Excel.Worksheet xlWorkSheet = null;
             try
             {
                 // With no messages no Excel instance is started and only a log line is written.
@@ -73,11 +77,9 @@ namespace ServicesMasterCardTool
                     string parentPath = ConfigurationManager.AppSettings["PATH_FILE"].ToString();
                     Library.writeErrorLog("ExportToExcel: parentPath " + parentPath);
 
-                    object missValue = System.Reflection.Missing.Value;
-                    Microsoft.Office.Interop.Excel.
-                    Application excelApp = new Microsoft.Office.Interop.Excel.Application();
-                    Microsoft.Office.Interop.Excel.Workbook wb = excelApp.Workbooks.Add(missValue);
-                    Microsoft.Office.Interop.Excel.Worksheet xlWorkSheet = (Microsoft.Office.Interop.Excel.Worksheet)
+                    excelApp = new Microsoft.Office.Interop.Excel.Application();
+                    wb = excelApp.Workbooks.Add(missValue);
+                    xlWorkSheet = (Microsoft.Office.Interop.Excel.Worksheet)
                     wb.Worksheets.get_Item(1);
 
                     //Create Header
@@ -131,6 +133,17 @@ namespace ServicesMasterCardTool
             catch (Exception Ex)
             {
                 Library.writeErrorLog(Ex.ToString());
+                // A failed export closes the workbook unsaved, quits Excel and releases the COM
+                // objects too, so no Excel process is left running.
+                if (excelApp != null)
+                {
+                    if (wb != null)
+                        wb.Close(false, missValue, missValue);
+                    excelApp.Quit();
+                    releaseObject(xlWorkSheet);
+                    releaseObject(wb);
+                    releaseObject(excelApp);
+                }
             }
         }
 
@@ -145,16 +158,17 @@ namespace ServicesMasterCardTool
 
             string cardHolderAccountID = message.DataElement[1];
             string cardSequenceNumber = "";
-            // The masking assumes an account number of at least 16 characters; a shorter non-empty
-            // value makes Substring throw, which aborts the whole export.
+            // The masking needs an account number of at least 10 characters (a shorter one makes
+            // Substring throw and the export fails); one shorter than 16 hides fewer than 6 digits.
             if (!(cardHolderAccountID == null || cardHolderAccountID.Equals("")))
             {
-                // Characters 7 to 12 are the ones hidden in the PAN column; they are written
-                // separately to column 46.
-                cardSequenceNumber = cardHolderAccountID.Substring(6, 6);
-                // Keeps the first 6 and characters 13 to 16; e.g. "5123456789012345" becomes
-                // "512345XXXXXX2345". Anything past 16 characters is dropped.
-                string cardholderNo = cardHolderAccountID.Substring(0, 6) + "XXXXXX" + cardHolderAccountID.Substring(12, 4);
+                // Characters 7 to 12 (to the fifth-last for a shorter number) are the ones hidden in
+                // the PAN column; they are written separately to column 46.
+                cardSequenceNumber = cardHolderAccountID.Substring(6, Math.Min(6, cardHolderAccountID.Length - 10));
+                // Keeps the first 6 and characters 13 to 16, or the last 4 of a shorter number; e.g.
+                // "5123456789012345" becomes "512345XXXXXX2345". Anything past 16 characters is
+                // dropped.
+                string cardholderNo = cardHolderAccountID.Substring(0, 6) + "XXXXXX" + cardHolderAccountID.Substring(Math.Min(12, cardHolderAccountID.Length - 4), 4);
                 // The leading apostrophe makes Excel store the value as text, so digits are not
                 // turned into a number and leading zeros stay.
                 xlWorkSheet.Cells[row, 2] = "'" + cardholderNo;

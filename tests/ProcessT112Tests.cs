@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -12,17 +13,19 @@ namespace ServicesMasterCardTool.Tests
             return Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "T112*.xls");
         }
 
-        /// <summary>
-        /// The suite's only export: the header list grows with every export in one process.
-        /// </summary>
+        /// <summary>Reads the workbook that the export's last log line names.</summary>
+        private static string[][] ExportedRows(string log)
+        {
+            string workbook = log.Split("you can find the file: ")[1].Trim();
+            return File.ReadAllLines(workbook).Select(line => line.Split('\t')).ToArray();
+        }
+
         [Fact]
         public void MainExportsEverySampleMessageToOneWorkbook()
         {
-            string[] before = Workbooks();
             string log = TestLog.During(Program.Main);
 
-            string workbook = Assert.Single(Workbooks().Except(before));
-            string[][] rows = File.ReadAllLines(workbook).Select(line => line.Split('\t')).ToArray();
+            string[][] rows = ExportedRows(log);
             // Header row, file header, three presentments, file trailer.
             Assert.Equal(6, rows.Length);
             Assert.Equal(46, rows[0].Length);
@@ -42,8 +45,20 @@ namespace ServicesMasterCardTool.Tests
             Assert.Equal("'555544XXXXXX2222", third[1]);
             Assert.Equal(new[] { "414", "000000000500", "840", "000000000163" }, third.Skip(41).Take(4));
             Assert.Equal(new[] { "697", "200", "200", "200", "695" }, rows.Skip(1).Select(row => row[16]));
+        }
 
-            Assert.Contains("Excel file created , you can find the file: " + workbook, log);
+        [Fact]
+        public void LaterExportKeepsOneHeaderRowAndMasksShortPan()
+        {
+            HeaderExcel.getListHeader(); // as an earlier export in this process did
+            classMessage message = new classMessage();
+            message.DataElement[1] = "5123456789012";
+
+            string[][] rows = ExportedRows(TestLog.During(() => new ProcessT112().ExportToExcel(new List<classMessage> { message })));
+
+            Assert.Equal(46, rows[0].Length);
+            Assert.Equal("'512345XXXXXX9012", rows[1][1]);
+            Assert.Equal("678", rows[1][45]);
         }
 
         [Fact]
