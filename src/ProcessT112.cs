@@ -88,12 +88,12 @@ namespace ServicesMasterCardTool
                     {
                         // Excel cells are 1-based, so header i goes in column i; header row is row
                         // 1.
-                        xlWorkSheet.Cells[1, i] = listHeader[i - 1].ToString();
+                        xlWorkSheet.Cells[1, i] = listHeader[i - 1];
                     }
 
 
                     //get all trans from every files
-                    int iRow = 0, iTrans = 0;
+                    int iRow = 0;
                     // Data starts at row 2, below the header, so message n (from 0) lands on row n
                     // + 2.
                     foreach (classMessage listItem in listMessages)
