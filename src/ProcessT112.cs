@@ -315,7 +315,7 @@ namespace ServicesMasterCardTool
             // all-zero amount becomes empty here.
             amount = amount.TrimStart('0');
             long value;
-            string value1, tempStr;
+            string decimalDigits;
 
             // An unknown currency (-1) matches no case, so the amount is returned with leading
             // zeros trimmed and no point inserted.
@@ -330,19 +330,17 @@ namespace ServicesMasterCardTool
                     // Padding to 3 digits guarantees at least one integer digit; e.g. "5" becomes
                     // "005" and is shown as "0.05", and "123456" as "1,234.56".
                     amount = amount.PadLeft(3, '0');
-                    value1 = amount.Substring(amount.Length - 2, 2);
+                    decimalDigits = amount.Substring(amount.Length - 2, 2);
                     value = long.Parse(amount.Substring(0, amount.Length - 2));
-                    tempStr = string.Format("{0:#,##0}", value);
-                    amount = tempStr + "." + value1;
+                    amount = string.Format("{0:#,##0}", value) + "." + decimalDigits;
                     break;
                 case 3:
                     // Padding to 4 digits does the same for three decimals; e.g. "1234567" becomes
                     // "1,234.567".
                     amount = amount.PadLeft(4, '0');
-                    value1 = amount.Substring(amount.Length - 3, 3);
+                    decimalDigits = amount.Substring(amount.Length - 3, 3);
                     value = long.Parse(amount.Substring(0, amount.Length - 3));
-                    tempStr = string.Format("{0:#,##0}", value);
-                    amount = tempStr + "." + value1;
+                    amount = string.Format("{0:#,##0}", value) + "." + decimalDigits;
                     break;
             }
 
