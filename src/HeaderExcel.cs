@@ -32,8 +32,8 @@ namespace ServicesMasterCardTool
             listHeader.Add("DateTime");
             listHeader.Add("Expiration Date");
             listHeader.Add("Point of Service Data Code");
-            // This column holds data element 22 (see AddRowToGridViewTrans), while column 46 holds
-            // the digits cut out of the masked PAN.
+            // This column holds DataElement[22], data element 23 (see AddRowToGridViewTrans), while
+            // column 46 holds the digits cut out of the masked PAN.
             listHeader.Add("Card Sequence Number");
             listHeader.Add("Function Code");
             listHeader.Add("Message Reason Code");
